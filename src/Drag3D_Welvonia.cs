@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// OnMouseDown and OnMouseDrag fire only on objects with a collider.
+/// </summary>
+[RequireComponent(typeof(BoxCollider))]
+public class Drag3D_Welvonia : MonoBehaviour
+{
+    private Transform _transform;      // Game Object Transform.
+    private Vector3 screenPoint;
+    private Vector3 offset;
+    private Vector3 InitialPos, InitialRot;
+    public float Clamp_X_Min;
+    public float Clamp_X_Max;
+
+    public float Clamp_Y_Min;
+    public float Clamp_Y_Max;
+
+    void Awake()
+    {
+        _transform = transform;
+    }
+
+    void OnMouseDown()
+    {
+        screenPoint = Camera.main.WorldToScreenPoint(_transform.position);
+        // Keeps the gap between object and pointer so the object holds its grab point instead of
+        // snapping to the pointer.
+        offset = _transform.localPosition - Camera.main.ScreenToWorldPoint
+            (new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, _transform.localPosition.z));
+    }
+
+    void OnMouseDrag()
+    {
+        Vector3 curScreenPoint = new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, _transform.localPosition.z);
+        Vector3 temp = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+        // Only height is clamped; x and z follow the pointer freely.
+        _transform.localPosition = new Vector3(temp.x, Mathf.Clamp(temp.y, Clamp_Y_Min, Clamp_Y_Max), temp.z);
+    }
+
+}

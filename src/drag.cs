@@ -1,0 +1,28 @@
+using UnityEngine;
+
+/// <summary>
+/// Puts the object at the pointer ray's origin, pinned at z = -6.
+/// </summary>
+public class drag : MonoBehaviour
+{
+    Ray r;
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // Ray is refreshed each frame and read later in OnMouseDrag.
+        r = Camera.main.ScreenPointToRay(PRIDALIN.InputX.mousePosition);
+    }
+
+
+    private void OnMouseDrag()
+    {
+        transform.position = r.origin;
+        transform.position = new Vector3(transform.position.x, transform.position.y, -6);
+    }
+}
