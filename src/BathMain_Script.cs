@@ -472,7 +472,7 @@ public class BathMain_Script : MonoBehaviour
 
 	private void checkFace_ShowerDistance()
 	{
-		if (Distance_Managet_aju.IsReach(soapBubblePosition.transform.localPosition, shower.transform.localPosition, 0.17f))
+		if (DistanceManager.IsReach(soapBubblePosition.transform.localPosition, shower.transform.localPosition, 0.17f))
 		{
 			// Drops start once per scene, the first time the running shower reaches the face after
 			// the baby is in the tub; the towel step needs them before it can finish.
@@ -528,7 +528,7 @@ public class BathMain_Script : MonoBehaviour
 
 	private void checkFaceDistance()
 	{
-		if (Distance_Manager.IsReach(shoap1.transform.position, face_body.transform.position, 0.07f))
+		if (DistanceManager.IsReach(shoap1.transform.position, face_body.transform.position, 0.07f))
 		{
 			// Soap only counts while the drag is moving faster than 0.02 per frame, so holding
 			// still on the face does not add to cnt.
@@ -605,7 +605,7 @@ public class BathMain_Script : MonoBehaviour
 	{
 		// The towel only counts while the shower is not being dragged, the drag moves faster than
 		// 0.02 per frame, and the level has not ended (isMouseClear).
-		if (!Distance_Manager.IsReach(soap3.transform.position, facePoint_shoap3.transform.position, 0.05f) || isShowerOn || !(DragScript.instance.dragDelta > 0.02f) || isMouseClear)
+		if (!DistanceManager.IsReach(soap3.transform.position, facePoint_shoap3.transform.position, 0.05f) || isShowerOn || !(DragScript.instance.dragDelta > 0.02f) || isMouseClear)
 		{
 			return;
 		}

@@ -3,7 +3,7 @@ using UnityEngine;
 using AIS;
 	
 /// <summary>
-/// Tap button that on release calls Action_ on the reference object and passes its own name as the
+/// Tap button that on release calls Action on the reference object and passes its own name as the
 /// argument.
 /// </summary>
 public class ButtonArgXX : MonoBehaviour 
@@ -72,9 +72,9 @@ public class ButtonArgXX : MonoBehaviour
 		{
 			btn_name = name;
 
-			// A single Action_ handler receives the button name as its argument, unlike ButtonXX,
+			// A single Action handler receives the button name as its argument, unlike ButtonXX,
 			// which builds the method name.
-			Button_Reference.SendMessage("Action_",name);
+			Button_Reference.SendMessage("Action",name);
 
 			_transform.localScale = Button_Default_scale;
 		}

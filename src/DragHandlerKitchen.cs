@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using PRIDALIN;
+using AIS;
 
 /// <summary>
 /// Controls the spoon: a click scoops soup and plays the pick animation, a drag carries the spoon
@@ -144,7 +144,7 @@ public class DragHandlerKitchen : MonoBehaviour
     }
     IEnumerator SpoonAnimation()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         spoon.transform.DORotate(new Vector3(0, 173, 0), 0.5f);
         yield return new WaitForSeconds(0.5f);
         soupPart.SetActive(true);
@@ -168,7 +168,7 @@ public class DragHandlerKitchen : MonoBehaviour
         // isDrag only becomes true once the scoop finishes, and nothing in this class sets it back
         // to false.
         isDrag = true;
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
     IEnumerator delay()
     {

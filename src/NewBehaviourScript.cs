@@ -15,7 +15,7 @@ public class NewBehaviourScript : MonoBehaviour
 
     void OnMouseDrag()
     {
-        Vector3 screenPos = PRIDALIN.InputX.mousePosition;
+        Vector3 screenPos = AIS.InputX.mousePosition;
         // Depth from camera to object, so the screen point maps onto the object's plane.
         screenPos.z = transform.position.z - Camera.main.transform.position.z;
         screenPos = Camera.main.ScreenToWorldPoint(screenPos);

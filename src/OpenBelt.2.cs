@@ -136,3 +136,21 @@ public class right_indication : StateMachineBehaviour
 		openBelt.instance.indication [1].SetActive(true);
 	}
 }
+
+/// <summary>
+/// isNormal is true while the legs animator is in its normal-position state.
+/// </summary>
+public class NormalPos : StateMachineBehaviour {
+	
+	public static bool isNormal;
+
+	// OnStateEnter is called before OnStateEnter is called on any state inside this state machine
+	override public void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) {
+		isNormal = true;
+	}
+	
+	// OnStateExit is called before OnStateExit is called on any state inside this state machine
+	override public void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) {
+		isNormal = false;
+	}
+}

@@ -39,7 +39,7 @@ public class StreetUIManager : MonoBehaviour
 
     private void Update()
     {
-        if(PRIDALIN.InputX.GetKeyUp(KeyCode.Escape))
+        if(AIS.InputX.GetKeyUp(KeyCode.Escape))
         {
             Application.LoadLevel("Level_Scene"); ;
         }
@@ -62,7 +62,7 @@ public class StreetUIManager : MonoBehaviour
         finalTask.Play();
         AudioManager.Instance.PlayOneShotAduio(audio_manager_streetview.instance.particle_sound);
         // Input stays off until the scene changes.
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         Invoke("move_to_level_screen", 2.5f);
     }
 
@@ -111,7 +111,7 @@ public class StreetUIManager : MonoBehaviour
     /// </summary>
     IEnumerator PanelOn()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         isSettingPanelOpen = true;
         // Buttons fly out from the settings button's position.
         LevelButton.transform.position = SettingButton.transform.position;
@@ -121,12 +121,12 @@ public class StreetUIManager : MonoBehaviour
         LevelButton.transform.DOMove(LevelButtonTarget.transform.position, 0.5f);
         SoundButton.transform.DOMove(SoundButtonTarget.transform.position, 0.5f);
         yield return new WaitForSeconds(0.5f);
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
 
     IEnumerator PanelOff()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         isSettingPanelOpen = false;
         LevelButton.transform.DOMove(SettingButtonTarget.transform.position, 0.5f);
         SoundButton.transform.DOMove(SettingButtonTarget.transform.position, 0.5f);
@@ -135,6 +135,6 @@ public class StreetUIManager : MonoBehaviour
         LevelButton.SetActive(false);
         SoundButton.SetActive(false);
         yield return new WaitForSeconds(0.05f);
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
 }

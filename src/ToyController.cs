@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using DG.Tweening;
-using PRIDALIN;
+using AIS;
 
 public class ToyController : MonoBehaviour {
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using PRIDALIN;
+using AIS;
 using PRIDALIN.Promotion;
 using PRIDALIN.Scroll;
 using DG.Tweening;
@@ -237,7 +237,7 @@ public class UIManagerDressUp : MonoBehaviour
     /// </summary>
     IEnumerator CameraMove(Vector3 camPos)
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         mainCam.transform.DOMove(camPos, 0.5f);
         yield return new WaitForSeconds(0.5f);
     }
@@ -247,7 +247,7 @@ public class UIManagerDressUp : MonoBehaviour
     /// </summary>
     IEnumerator ScrollEffect(GameObject Obj, Vector3 v)
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         yield return new WaitForSeconds(0.5f);
         Obj.transform.DOMove(v, 0.5f);
         yield return new WaitForSeconds(0.1f);
@@ -263,7 +263,7 @@ public class UIManagerDressUp : MonoBehaviour
     /// </summary>
     IEnumerator HatMove()
     {    
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         for (int i = 0; i < glasses.Length; i++)
         {
          glasses[i].transform.DOMoveX(panelOut.transform.position.x, 0.5f);
@@ -307,11 +307,11 @@ public class UIManagerDressUp : MonoBehaviour
         // component does not act on them mid-move.
         Hats.GetComponent<Scroll>().enabled = true;
         // If the coroutine is stopped before this line runs, InputX stays disabled.
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
     IEnumerator GlassMove()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         for (int i = 0; i < bracelets.Length; i++)
             bracelets[i].transform.DOMoveX(panelOut.transform.position.x, 0.3f);
         for (int i = 0; i < cloths.Length; i++)
@@ -341,11 +341,11 @@ public class UIManagerDressUp : MonoBehaviour
         Ties.transform.DOMoveY(panelOut.transform.position.y, 0.3f);
         Shoes.transform.DOMoveY(panelOut.transform.position.y, 0.3f);
         yield return new WaitForSeconds(0.3f);
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
     IEnumerator ClothMove()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         for (int i = 0; i < bracelets.Length; i++)
             bracelets[i].transform.DOMoveX(panelOut.transform.position.x, 0.3f);
         for (int i = 0; i < glasses.Length; i++)
@@ -373,11 +373,11 @@ public class UIManagerDressUp : MonoBehaviour
         Ties.transform.DOMoveY(panelOut.transform.position.y, 0.3f);
         Shoes.transform.DOMoveY(panelOut.transform.position.y, 0.3f);
         yield return new WaitForSeconds(0.3f);
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
     IEnumerator TieMove()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         for (int i = 0; i < bracelets.Length; i++)
             bracelets[i].transform.DOMoveX(panelOut.transform.position.x, 0.5f);
         for (int i = 0; i < glasses.Length; i++)
@@ -405,11 +405,11 @@ public class UIManagerDressUp : MonoBehaviour
         Cloths.transform.DOMoveY(6.8f, 0.3f);    
         Shoes.transform.DOMoveY(panelOut.transform.position.y, 0.3f);
         yield return new WaitForSeconds(0.3f);
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
     IEnumerator BraceletMove()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         for (int i = 0; i < ties.Length; i++)
             ties[i].transform.DOMoveX(panelOut.transform.position.x, 0.5f);
         for (int i = 0; i < glasses.Length; i++)
@@ -435,11 +435,11 @@ public class UIManagerDressUp : MonoBehaviour
         // These two waits add up to the same 0.6 s delay the other categories use before input
         // returns.
         yield return new WaitForSeconds(0.3f);
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
     IEnumerator ShoesMove()
     {
-        PRIDALIN.InputX.enabled = false;
+        AIS.InputX.enabled = false;
         for (int i = 0; i < bracelets.Length; i++)
             bracelets[i].transform.DOMoveX(panelOut.transform.position.x, 0.5f);
         for (int i = 0; i < glasses.Length; i++)
@@ -467,7 +467,7 @@ public class UIManagerDressUp : MonoBehaviour
         Cloths.transform.DOMoveY(6.8f, 0.3f);
         Ties.transform.DOMoveY(panelOut.transform.position.y, 0.3f);
         yield return new WaitForSeconds(0.3f);
-        PRIDALIN.InputX.enabled = true;
+        AIS.InputX.enabled = true;
     }
     #endregion
 }

@@ -16,7 +16,7 @@ public class drag : MonoBehaviour
     void Update()
     {
         // Ray is refreshed each frame and read later in OnMouseDrag.
-        r = Camera.main.ScreenPointToRay(PRIDALIN.InputX.mousePosition);
+        r = Camera.main.ScreenPointToRay(AIS.InputX.mousePosition);
     }
 
 

@@ -35,7 +35,7 @@ public class navmesh : MonoBehaviour
     {
         // Sends the agent to dest each frame Space is held; agent is null if no NavMeshAgent is
         // attached.
-        if (PRIDALIN.InputX.GetKey(KeyCode.Space))
+        if (AIS.InputX.GetKey(KeyCode.Space))
         {
 
             agent.SetDestination(dest.position);

@@ -285,7 +285,7 @@ public class openBelt : MonoBehaviour {
 	{
 		// Runs every frame. While the dirty nappy sits within 0.3 of the bin spot, RemovedLastDrag
 		// is called again on each frame.
-		if(Distance_Manager.IsReach(dirltyNappy.transform.position, dustbinTempPos.transform.position, 0.3f) )
+		if(DistanceManager.IsReach(dirltyNappy.transform.position, dustbinTempPos.transform.position, 0.3f) )
 		{
 			drag_lanrirel.instance.RemovedLastDrag();
 		}
@@ -293,7 +293,7 @@ public class openBelt : MonoBehaviour {
 
 	void checkDirltyDistance()
 	{
-		if(Distance_Manager.IsReach(cotton.transform.position, dirltyPoint.transform.position, 0.1f) && !isTool2_complete)
+		if(DistanceManager.IsReach(cotton.transform.position, dirltyPoint.transform.position, 0.1f) && !isTool2_complete)
 		{
 			if(legsSwipe.isLegsUp_cotton)
 			{
@@ -355,7 +355,7 @@ public class openBelt : MonoBehaviour {
 	{
 		// isLegsUp_CleanNappy is cleared at once so this block runs once per placement, although
 		// the distance stays true on later frames.
-		if(Distance_Manager.IsReach(open_nappy.transform.position, nappyPosition.transform.position, 0.1f) && legsSwipe.isLegsUp_CleanNappy )
+		if(DistanceManager.IsReach(open_nappy.transform.position, nappyPosition.transform.position, 0.1f) && legsSwipe.isLegsUp_CleanNappy )
 		{
 			legsSwipe.isLegsUp_CleanNappy = false;
 			

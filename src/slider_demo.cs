@@ -44,7 +44,7 @@ public class slider_demo : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (PRIDALIN.InputX.GetKeyUp(KeyCode.A))
+        if (AIS.InputX.GetKeyUp(KeyCode.A))
         {
             // Adds only one frame's delta per key release; fillAmount is clamped to 0..1.
             img.fillAmount += Time.deltaTime;    //0.0f to 1.0f

@@ -30,9 +30,9 @@ public class valsato_drag_manager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (PRIDALIN.InputX.GetMouseButtonDown(0))
+        if (AIS.InputX.GetMouseButtonDown(0))
         {
-            r = Camera.main.ScreenPointToRay(PRIDALIN.InputX.mousePosition);
+            r = Camera.main.ScreenPointToRay(AIS.InputX.mousePosition);
 
             if (Physics.Raycast(r, out hit))
             {
@@ -48,7 +48,7 @@ public class valsato_drag_manager : MonoBehaviour
             }
         }
 
-        if (PRIDALIN.InputX.GetMouseButtonUp(0))
+        if (AIS.InputX.GetMouseButtonUp(0))
         {
             if (current_obj != null)
             {
@@ -58,12 +58,12 @@ public class valsato_drag_manager : MonoBehaviour
         }
         if (current_obj != null)
         {
-            Vector3 screenPos = Camera.main.WorldToScreenPoint(PRIDALIN.InputX.mousePosition);
-            Vector3 newpos = Camera.main.ScreenToWorldPoint(PRIDALIN.InputX.mousePosition);
+            Vector3 screenPos = Camera.main.WorldToScreenPoint(AIS.InputX.mousePosition);
+            Vector3 newpos = Camera.main.ScreenToWorldPoint(AIS.InputX.mousePosition);
             // x and y are raw screen pixels assigned to localPosition, so only z comes from the
             // world conversion.
-            newpos.x = PRIDALIN.InputX.mousePosition.x;
-            newpos.y = PRIDALIN.InputX.mousePosition.y;
+            newpos.x = AIS.InputX.mousePosition.x;
+            newpos.y = AIS.InputX.mousePosition.y;
             current_obj.localPosition = newpos;
         }
     }

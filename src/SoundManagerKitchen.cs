@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class SoundManagerKitchen : MonoBehaviour
+{
+
+    public AudioClip tap;
+
+    public static SoundManagerKitchen instance;
+
+    void Start()
+    {
+        instance = this;
+    }
+}
