@@ -67,9 +67,10 @@ namespace Host
         static float F(string s) { return float.Parse(s, Inv); }
         static int Frames(float seconds) { return Math.Max(1, (int)Math.Round(seconds / Engine.FixedStep)); }
 
+        /// <summary>The object of that name (an active one first), or at that path ("Parent/Child").</summary>
         static GameObject Of(string name)
         {
-            var o = Engine.Find(name);
+            var o = name.Contains("/") ? Engine.Objects.FirstOrDefault(g => Path(g) == name) : Engine.Find(name);
             if (o == null) throw new ArgumentException("no object named " + name);
             return o;
         }
@@ -151,6 +152,8 @@ namespace Host
             if (f != null) s.Append(" text \"" + f.text + "\" shown \"" + f.displayedText + "\"");
             var im = o.GetComponent<Image>();
             if (im != null) s.Append(" fillAmount " + im.fillAmount.ToString(Inv));
+            var au = o.GetComponent<AudioSource>();
+            if (au != null) s.Append(" clip " + (au.clip == null ? "none" : au.clip.name) + " playing " + au.isPlaying);
             return s.ToString();
         }
 

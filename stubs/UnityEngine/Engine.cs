@@ -99,21 +99,21 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) Step();
         }
 
-        /// <summary>One frame: input, contacts, pointer messages, Start, Update, Invoke, coroutines, animators,
+        /// <summary>One frame: input, Start, contacts, pointer messages, Update, Invoke, coroutines, animators,
         /// LateUpdate, end of frame, then destruction and a pending scene load.</summary>
         public static void Step()
         {
             frame++;
             phase = 0;
             Input.BeginFrame();
-            Contacts();
-            Pointer();
             for (bool more = true; more;)
             {
                 more = false;
                 foreach (var b in behaviours.ToList())
                     if (b.live && !b.started && !b.destroyed) { b.started = true; more = true; Call(b, "Start"); }
             }
+            Contacts();
+            Pointer();
             ForLive("Update");
             foreach (var inv in invokes.ToList())
             {

@@ -12,7 +12,7 @@ namespace UnityEngine
         public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
-        public override string ToString() { return string.Format("({0:F2}, {1:F2})", x, y); }
+        public override string ToString() { return string.Format("({0:F2}, {1:F2})", x + 0.0001f, y + 0.0001f); }
     }
 
     public struct Vector3
@@ -55,7 +55,7 @@ namespace UnityEngine
             return current + d / m * maxDistanceDelta;
         }
 
-        public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x, y, z); }
+        public override string ToString() { return string.Format("({0:F2}, {1:F2}, {2:F2})", x + 0.0001f, y + 0.0001f, z + 0.0001f); }
     }
 
     public struct Quaternion

@@ -41,18 +41,18 @@ namespace Host
             o.AddComponent<PRIDALINPromotion>();
         }
 
-        /// <summary>Scene 1: GameManager and the persistent object with the AudioManager and its four sources.
+        /// <summary>Scene 1: the persistent object with GameManager and the AudioManager and its four sources.
         /// The rest of this scene's scripts are not part of this code.</summary>
         public static void Main_Scene()
         {
             Debug.Log("Main_Scene: its other scripts are not part of this code; only GameManager is built");
-            var keep = new GameObject("PersistentObject");
+            var keep = new GameObject("GameManager");
+            keep.AddComponent<GameManager>().DontDestroyGameObject = keep;
             var audio = keep.AddComponent<AudioManager>();
             audio.audioSource_BG = Kit.Source("BG", keep);
             audio.audioSource_SFX = Kit.Source("SFX", keep);
             audio.audioSource_Vocal = Kit.Source("Vocal", keep);
             audio.audioSource_Ambience = Kit.Source("Ambience", keep);
-            new GameObject("GameManager").AddComponent<GameManager>().DontDestroyGameObject = keep;
         }
 
         /// <summary>Scene 2: none of its scripts are part of this code, so it loads empty.</summary>
