@@ -153,7 +153,9 @@ namespace Host
             var im = o.GetComponent<Image>();
             if (im != null) s.Append(" fillAmount " + im.fillAmount.ToString(Inv));
             var au = o.GetComponent<AudioSource>();
-            if (au != null) s.Append(" clip " + (au.clip == null ? "none" : au.clip.name) + " playing " + au.isPlaying);
+            if (au != null) s.Append(" clip " + (au.clip == null ? "none" : au.clip.name) + " playing " + au.isPlaying + " volume " + au.volume.ToString(Inv));
+            var sk = o.GetComponent<SkinnedMeshRenderer>();
+            if (sk != null) s.Append(" blend shape 0 weight " + sk.GetBlendShapeWeight(0).ToString(Inv));
             return s.ToString();
         }
 
