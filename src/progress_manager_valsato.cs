@@ -335,6 +335,7 @@ public class progress_manager_valsato : MonoBehaviour
 	
 	public void invoke_enable()
 	{
+		CancelInvoke("enable_obj");
 		Invoke("enable_obj",10f);
 	}
 	
