@@ -27,17 +27,18 @@ public class drag_lanrirel : DragScript {
 	}
 
 	/// <summary>
-	/// Ends the drag without onDragEnded, so openBelt leaves the object where it was dropped. The
-	/// first call (the dirty nappy at the bin) opens the cotton step, starts its hint and fills the
+	/// The first call (the dirty nappy at the bin) ends the drag without onDragEnded, so openBelt
+	/// leaves the nappy where it was dropped, opens the cotton step, starts its hint and fills the
 	/// first step of the bar; openBelt calls it again on every frame the nappy stays there and when
-	/// the new nappy is placed, and those calls only end the drag.
+	/// the new nappy is placed, and those calls change nothing, so the cotton and the new nappy can
+	/// still be dragged.
 	/// </summary>
 	public void RemovedLastDrag()
 	{
-		dragedObject = null;
 		if(isFirstToolComplete)
 			return;
 
+		dragedObject = null;
 		isFirstToolComplete = true;
 		openBelt.instance.cotton.GetComponent<BoxCollider>().enabled = true;
 		Cutton_hand_indication.transform.position = openBelt.instance.cotton.transform.position;

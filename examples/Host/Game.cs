@@ -1,5 +1,5 @@
 // Boots the game: the scene list in build order, then scene 0 (the promotion singletons), Main_Scene
-// (GameManager and the persistent AudioManager) and the named scene.
+// (GameManager and the persistent AudioManager) and the named scene, which runs its first frame.
 using UnityEngine;
 
 namespace Host
@@ -17,6 +17,7 @@ namespace Host
             Engine.LoadScene(1);
             Engine.Step();
             if (scene != "Main_Scene") Engine.LoadScene(scene);
+            Engine.Step();
         }
     }
 }

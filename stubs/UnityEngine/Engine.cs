@@ -45,7 +45,7 @@ namespace UnityEngine
                 ?? objects.FirstOrDefault(o => !o.destroyed && o.name == name);
         }
 
-        public static void SetPointer(Vector3 screenPosition, bool held) { mouse = screenPosition; mouseHeld = held; }
+        public static void SetPointer(Vector3 screenPosition, bool held) { mouse = new Vector3(screenPosition.x, screenPosition.y, 0); mouseHeld = held; }
         public static void SetKey(KeyCode key, bool held) { if (held) keys.Add(key); else keys.Remove(key); }
 
         /// <summary>Ends every object, persistent ones too, and starts time again (for tests).</summary>
