@@ -74,10 +74,7 @@ namespace UnityEngine
             }
         }
 
-        public void ResetTrigger(string name) { parameters[name] = false; }
-
         public void SetInteger(string name, int value) { parameters[name] = value; }
-        public int GetInteger(string name) { object v; return parameters.TryGetValue(name, out v) && v is int ? (int)v : 0; }
 
         public void SetIKPosition(AvatarIKGoal goal, Vector3 goalPosition) { ikPositions[goal] = goalPosition; }
         public void SetIKPositionWeight(AvatarIKGoal goal, float value) { ikWeights[goal] = value; }

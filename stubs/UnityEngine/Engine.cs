@@ -378,11 +378,6 @@ namespace UnityEngine
         {
             invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
         }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(i => i.owner == owner && i.method == method);
-        }
     }
 
     public class YieldInstruction { }
@@ -456,7 +451,6 @@ namespace UnityEngine
     {
         public static float time { get { return (float)(Engine.frame * (double)Engine.FixedStep); } }
         public static float deltaTime { get { return Engine.FixedStep; } }
-        public static int frameCount { get { return Engine.frame; } }
     }
 
     public static class Screen
@@ -477,26 +471,23 @@ namespace UnityEngine
     public static class Input
     {
         static bool down, up;
-        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> keysUp = new HashSet<KeyCode>();
 
         internal static void BeginFrame()
         {
             down = Engine.mouseHeld && !Engine.mouseWasHeld;
             up = !Engine.mouseHeld && Engine.mouseWasHeld;
             Engine.mouseWasHeld = Engine.mouseHeld;
-            keysDown.Clear(); keysUp.Clear();
-            foreach (var k in Engine.keys) if (!Engine.keysBefore.Contains(k)) keysDown.Add(k);
+            keysUp.Clear();
             foreach (var k in Engine.keysBefore) if (!Engine.keys.Contains(k)) keysUp.Add(k);
             Engine.keysBefore.Clear();
             Engine.keysBefore.UnionWith(Engine.keys);
         }
 
         public static Vector3 mousePosition { get { return Engine.mouse; } }
-        public static bool GetMouseButton(int button) { return button == 0 && Engine.mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && down; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && up; }
         public static bool GetKey(KeyCode key) { return Engine.keysBefore.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return keysUp.Contains(key); }
     }
 
@@ -514,6 +505,5 @@ namespace UnityEngine
     {
         public static void Log(object message) { Engine.Output(message == null ? "Null" : message.ToString()); }
         public static void LogError(object message) { Engine.Output("Error: " + message); }
-        public static void LogWarning(object message) { Engine.Output("Warning: " + message); }
     }
 }

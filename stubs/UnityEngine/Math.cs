@@ -43,9 +43,7 @@ namespace UnityEngine
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode(); }
 
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
-        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 
         public static Vector3 MoveTowards(Vector3 current, Vector3 target, float maxDistanceDelta)
         {
@@ -109,7 +107,7 @@ namespace UnityEngine
             get
             {
                 Vector3 right = this * Vector3.right, up = this * Vector3.up, fwd = this * Vector3.forward;
-                // Columns of the rotation matrix: m[row][col]; m12 = fwd.y... written out below.
+                // The turned axes are the columns of the rotation matrix m[row][col].
                 float m02 = fwd.x, m12 = fwd.y, m22 = fwd.z, m10 = right.y, m11 = up.y, m00 = right.x, m20 = right.z;
                 float ex = (float)Math.Asin(Mathf.Clamp(-m12, -1f, 1f));
                 float ey, ez;
@@ -166,8 +164,6 @@ namespace UnityEngine
         public static float Clamp(float v, float min, float max) { return v < min ? min : (v > max ? max : v); }
         public static int Clamp(int v, int min, int max) { return v < min ? min : (v > max ? max : v); }
         public static float Clamp01(float v) { return Clamp(v, 0f, 1f); }
-        public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-        public static float Round(float f) { return (float)Math.Round(f); }
 
         /// <summary>Shortest signed difference between two angles, in (-180, 180].</summary>
         public static float DeltaAngle(float current, float target)

@@ -127,7 +127,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled { get { return live; } }
     }
 
     public class MonoBehaviour : Behaviour
@@ -159,8 +158,6 @@ namespace UnityEngine
 
         public void StopCoroutine(Coroutine routine) { Engine.StopCoroutines(this, c => c == routine); }
 
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, c => true); }
-
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time, -1); }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate) { Engine.AddInvoke(this, methodName, time, repeatRate); }
@@ -168,8 +165,6 @@ namespace UnityEngine
         public void CancelInvoke(string methodName) { Engine.CancelInvokes(this, methodName); }
 
         public void CancelInvoke() { Engine.CancelInvokes(this, null); }
-
-        public bool IsInvoking(string methodName) { return Engine.IsInvoking(this, methodName); }
     }
 
     public class Transform : Component
@@ -181,8 +176,6 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
 
         public Transform parent { get { return parentT; } set { SetParent(value); } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         public void SetParent(Transform p) { SetParent(p, true); }
 
@@ -225,10 +218,6 @@ namespace UnityEngine
 
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 localEulerAngles { get { return lr.eulerAngles; } set { lr = Quaternion.Euler(value); } }
-
-        public Vector3 forward { get { return rotation * Vector3.forward; } }
-        public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         public Vector3 TransformPoint(Vector3 p) { return position + rotation * Vector3.Scale(lossyScale, p); }
 
