@@ -270,8 +270,9 @@ namespace UnityEngine
         internal static void SendMessage(GameObject o, string name, object value, bool hasValue)
         {
             bool any = false;
-            foreach (var c in o.components.ToList())
-                if (c is MonoBehaviour && !c.destroyed) any |= Call((Behaviour)c, name, value, hasValue);
+            if (o.activeInHierarchy)
+                foreach (var c in o.components.ToList())
+                    if (c is MonoBehaviour && !c.destroyed) any |= Call((Behaviour)c, name, value, hasValue);
             if (!any) Debug.LogError("SendMessage " + name + " has no receiver!");
         }
 
@@ -298,7 +299,7 @@ namespace UnityEngine
             {
                 var target = pointerTarget;
                 pointerTarget = null;
-                if (target.destroyed) return;
+                if (target.destroyed || !target.activeInHierarchy) return;
                 SendToAll(target, "OnMouseUp", null);
                 RaycastHit hit;
                 var cam = Camera.main;

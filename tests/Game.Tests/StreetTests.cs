@@ -31,5 +31,17 @@ namespace Game.Tests
             Play.Do("wait 0.2");
             Assert.True(Play.Printed("Level_Scene (2) loads"));
         }
+
+        [Fact]
+        public void AReleasePastNinetyNinePercentDoesNotStopThePram()
+        {
+            Play.Boot("Street");
+            Play.Do("wait 1.1", "hold Accelerator 49.75");
+            Assert.False(Play.Obj("PramRemote").activeSelf);
+            Play.Do("wait 0.3");
+            Assert.True(Play.Printed("[particles] finalTask plays"));
+            Play.Do("wait 2.5");
+            Assert.True(Play.Printed("Level_Scene (2) loads"));
+        }
     }
 }
