@@ -1,6 +1,6 @@
 // The typed commands: the pointer, keys and time as a player would give them, and what the game shows.
 // tap NAME | drag NAME TARGET [FRAMES] | rub NAME TARGET FRAMES [AMPLITUDE] | hold NAME SECONDS |
-// key KEYCODE | type NAME TEXT | set NAME VALUE | wait SECONDS | show NAME | list | quit
+// press NAME | move TARGET [FRAMES] | release | key KEYCODE | type NAME TEXT | set NAME VALUE | wait SECONDS | show NAME | list | quit
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -14,6 +14,8 @@ namespace Host
     public static class Commands
     {
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
+        /// <summary>The depth of the object the pointer was last pressed on: a move keeps it there.</summary>
+        static float heldDepth;
 
         /// <summary>Runs one command line; false on quit.</summary>
         public static bool Run(string line)
@@ -38,6 +40,9 @@ namespace Host
                 case "hold": Press(Of(a[1]), Frames(F(a[2])), p => p); break;
                 case "drag": Drag(Of(a[1]), Of(a[2]), a.Count > 3 ? int.Parse(a[3], Inv) : 30, 0, 0); break;
                 case "rub": Drag(Of(a[1]), Of(a[2]), 20, int.Parse(a[3], Inv), a.Count > 4 ? F(a[4]) : 0.04f); break;
+                case "press": Down(Of(a[1])); break;
+                case "move": Move(Of(a[1]), a.Count > 2 ? int.Parse(a[2], Inv) : 30); break;
+                case "release": Engine.SetPointer(Input.mousePosition, false); Engine.Step(); break;
                 case "key":
                     var k = (KeyCode)Enum.Parse(typeof(KeyCode), a[1], true);
                     Engine.SetKey(k, true); Engine.Step();
@@ -100,24 +105,37 @@ namespace Host
         /// across the target (amplitude in world units) for rubFrames frames, and releases there.</summary>
         static void Drag(GameObject o, GameObject target, int frames, int rubFrames, float amplitude)
         {
-            Vector3 from = Aim(o);
-            float depth = o.transform.position.z;
-            Vector3 to = Aim(target, depth);
-            Engine.SetPointer(from, true);
-            Engine.Step();
-            for (int i = 1; i <= frames; i++) { Engine.SetPointer(from + (to - from) * ((float)i / frames), true); Engine.Step(); }
+            Down(o);
+            Vector3 to = Move(target, frames);
             Vector3 t = target.transform.position;
             var cam = Camera.main;
             for (int i = 0; i < rubFrames; i++)
             {
                 float dx = i % 2 == 0 ? amplitude : -amplitude;
-                Engine.SetPointer(cam.WorldToScreenPoint(new Vector3(t.x + dx, t.y, depth)), true);
+                Engine.SetPointer(cam.WorldToScreenPoint(new Vector3(t.x + dx, t.y, heldDepth)), true);
                 Engine.Step();
             }
             Engine.SetPointer(to, true);
             Engine.Step();
             Engine.SetPointer(to, false);
             Engine.Step();
+        }
+
+        /// <summary>Presses the pointer on the object and keeps it down.</summary>
+        static void Down(GameObject o)
+        {
+            heldDepth = o.transform.position.z;
+            Engine.SetPointer(Aim(o), true);
+            Engine.Step();
+        }
+
+        /// <summary>Moves the held pointer onto the target's x and y, at the pressed object's depth, over some
+        /// frames; returns where it ends.</summary>
+        static Vector3 Move(GameObject target, int frames)
+        {
+            Vector3 from = Input.mousePosition, to = Aim(target, heldDepth);
+            for (int i = 1; i <= frames; i++) { Engine.SetPointer(from + (to - from) * ((float)i / frames), true); Engine.Step(); }
+            return to;
         }
 
         static string Path(GameObject g)
@@ -156,6 +174,10 @@ namespace Host
             if (au != null) s.Append(" clip " + (au.clip == null ? "none" : au.clip.name) + " playing " + au.isPlaying + " volume " + au.volume.ToString(Inv));
             var sk = o.GetComponent<SkinnedMeshRenderer>();
             if (sk != null) s.Append(" blend shape 0 weight " + sk.GetBlendShapeWeight(0).ToString(Inv));
+            var an = o.GetComponent<Animator>();
+            if (an != null)
+                foreach (var hand in new[] { AvatarIKGoal.LeftHand, AvatarIKGoal.RightHand })
+                    s.Append(" IK " + hand + " weight " + an.GetIKPositionWeight(hand).ToString(Inv) + " position " + an.GetIKPosition(hand));
             return s.ToString();
         }
 

@@ -113,6 +113,7 @@ namespace UnityEngine
                 foreach (var b in s.behaviours) Guard(b, "OnStateUpdate", () => b.OnStateUpdate(this, new AnimatorStateInfo(), 0));
                 if (s.active && s.length > 0 && Time.time >= s.enteredAt + s.length - 1e-5f) Exit(s);
             }
+            ikPositions.Clear(); ikWeights.Clear(); // the IK goals hold for one pass: OnAnimatorIK sets them anew
             foreach (var c in gameObject.components.ToList())
                 if (c is MonoBehaviour && !c.destroyed) Engine.Call((Behaviour)c, "OnAnimatorIK", 0, true);
         }

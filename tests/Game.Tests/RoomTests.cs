@@ -11,13 +11,8 @@ namespace Game.Tests
         public void GrabTurnsOnThatHandsIkClampsTheHandleAndReleaseResets()
         {
             Play.Boot("Room");
-            Engine.Step();
+            Play.Do("press LeftFingerGrabObj", "move Level", "wait 0.2");
             var handle = Play.Obj("LeftFingerGrabObj").transform;
-            var cam = Camera.main;
-            Engine.SetPointer(cam.WorldToScreenPoint(handle.position), true);
-            Engine.Step();
-            Engine.SetPointer(cam.WorldToScreenPoint(new Vector3(0.5f, 1.2f, 0)), true);
-            Engine.Run(0.2f);
             Assert.True(IKManager.isIKLeft);
             Assert.False(IKManager.isIKRight);
             Assert.Equal(-0.04f, handle.localPosition.x, 3);
@@ -25,9 +20,9 @@ namespace Game.Tests
             var anim = Play.Obj("Character").GetComponent<Animator>();
             Assert.Equal(0.3f, anim.GetIKPositionWeight(AvatarIKGoal.LeftHand));
             Assert.Equal(Play.Obj("LeftTarget").transform.position, anim.GetIKPosition(AvatarIKGoal.LeftHand));
-            Engine.SetPointer(cam.WorldToScreenPoint(new Vector3(0.5f, 1.2f, 0)), false);
-            Engine.Step();
+            Play.Do("release");
             Assert.False(IKManager.isIKLeft);
+            Assert.Equal(0f, anim.GetIKPositionWeight(AvatarIKGoal.LeftHand));
             Assert.Equal(new Vector3(-0.26f, 0.64f, 0), handle.localPosition);
             Play.Do("tap Level");
             Assert.Equal("Level_Scene", Application.loadedLevelName);
