@@ -58,13 +58,9 @@ public class valsato_drag_manager : MonoBehaviour
         }
         if (current_obj != null)
         {
-            Vector3 screenPos = Camera.main.WorldToScreenPoint(AIS.InputX.mousePosition);
-            Vector3 newpos = Camera.main.ScreenToWorldPoint(AIS.InputX.mousePosition);
-            // x and y are raw screen pixels assigned to localPosition, so only z comes from the
-            // world conversion.
-            newpos.x = AIS.InputX.mousePosition.x;
-            newpos.y = AIS.InputX.mousePosition.y;
-            current_obj.localPosition = newpos;
+            Vector3 screenPos = Camera.main.WorldToScreenPoint(current_obj.position);
+            Vector3 newpos = Camera.main.ScreenToWorldPoint(new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, screenPos.z));
+            current_obj.position = newpos;
         }
     }
 }

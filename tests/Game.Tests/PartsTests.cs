@@ -127,17 +127,14 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void LiftManagerMovesThePressedObjectAndPutsItBackOnRelease()
+        public void LiftManagerMovesThePressedObjectWithThePointerAndPutsItBackOnRelease()
         {
             Play.Boot("PartsLift");
-            Engine.Step();
             var cube = Play.Obj("Cube").transform;
-            Vector3 start = cube.position, screen = Camera.main.WorldToScreenPoint(start);
-            Engine.SetPointer(screen, true);
-            Engine.Step();
-            Assert.NotEqual(start, cube.position);
-            Engine.SetPointer(screen, false);
-            Engine.Step();
+            Vector3 start = cube.position;
+            Play.Do("press Cube", "move Ball");
+            Assert.Equal(At("Ball"), cube.position);
+            Play.Do("release");
             Assert.Equal(start, cube.position);
         }
 

@@ -1,7 +1,7 @@
 // The single-purpose components. Parts: the pointer drags, a UIButtonXX on a dragged piece, the password field.
 // PartsIntro: what runs by itself from the start (intro camera, blend shape, button frames, the toy's end with input
-// off) and slider_demo, whose A key shows that input gate. PartsLift: valsato_drag_manager lifts whatever is
-// pressed. PartsNav: navmesh prints every frame.
+// off) and slider_demo, whose A key shows that input gate. PartsLift: valsato_drag_manager moves whatever is
+// pressed with the pointer. PartsNav: navmesh prints every frame.
 using UnityEngine;
 using UnityEngine.UI;
 
