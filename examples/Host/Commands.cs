@@ -36,13 +36,13 @@ namespace Host
             {
                 case "quit": return false;
                 case "wait": Engine.Run(F(a[1])); break;
-                case "tap": Press(Of(a[1]), 1, p => p); break;
-                case "hold": Press(Of(a[1]), Frames(F(a[2])), p => p); break;
+                case "tap": Press(Of(a[1]), 1); break;
+                case "hold": Press(Of(a[1]), Frames(F(a[2]))); break;
                 case "drag": Drag(Of(a[1]), Of(a[2]), a.Count > 3 ? int.Parse(a[3], Inv) : 30, 0, 0); break;
                 case "rub": Drag(Of(a[1]), Of(a[2]), 20, int.Parse(a[3], Inv), a.Count > 4 ? F(a[4]) : 0.04f); break;
                 case "press": Down(Of(a[1])); break;
                 case "move": Move(Of(a[1]), a.Count > 2 ? int.Parse(a[2], Inv) : 30); break;
-                case "release": Engine.SetPointer(Input.mousePosition, false); Engine.Step(); break;
+                case "release": Release(); break;
                 case "key":
                     var k = (KeyCode)Enum.Parse(typeof(KeyCode), a[1], true);
                     Engine.SetKey(k, true); Engine.Step();
@@ -90,15 +90,12 @@ namespace Host
 
         static Vector3 Aim(GameObject o) { var box = o.GetComponent<BoxCollider>(); return Aim(o, box != null ? o.transform.TransformPoint(box.center).z : o.transform.position.z); }
 
-        /// <summary>Presses on the object, holds for that many frames (the pointer placed by where), releases.</summary>
-        static void Press(GameObject o, int frames, Func<Vector3, Vector3> where)
+        /// <summary>Presses on the object, holds for that many frames, releases.</summary>
+        static void Press(GameObject o, int frames)
         {
-            Vector3 p = Aim(o);
-            Engine.SetPointer(p, true);
-            Engine.Step();
-            for (int i = 1; i < frames; i++) { Engine.SetPointer(where(p), true); Engine.Step(); }
-            Engine.SetPointer(Input.mousePosition, false);
-            Engine.Step();
+            Down(o);
+            for (int i = 1; i < frames; i++) Engine.Step();
+            Release();
         }
 
         /// <summary>Presses on the object, moves it onto the target's x and y over some frames, then rubs
@@ -117,8 +114,7 @@ namespace Host
             }
             Engine.SetPointer(to, true);
             Engine.Step();
-            Engine.SetPointer(to, false);
-            Engine.Step();
+            Release();
         }
 
         /// <summary>Presses the pointer on the object and keeps it down.</summary>
@@ -136,6 +132,13 @@ namespace Host
             Vector3 from = Input.mousePosition, to = Aim(target, heldDepth);
             for (int i = 1; i <= frames; i++) { Engine.SetPointer(from + (to - from) * ((float)i / frames), true); Engine.Step(); }
             return to;
+        }
+
+        /// <summary>Lets the pointer go where it is.</summary>
+        static void Release()
+        {
+            Engine.SetPointer(Input.mousePosition, false);
+            Engine.Step();
         }
 
         static string Path(GameObject g)
