@@ -207,7 +207,7 @@ public class BabyGymManager : MonoBehaviour {
         isClick = true;
         // IdleAnimation reads isClick on its first step, so isClick must already be true here or
         // the loop sound is skipped.
-        StartCoroutine(IdleAnimation(SoundManagerGym.instance.Rattle[3]));
+        StartCoroutine("IdleAnimation", SoundManagerGym.instance.Rattle[3]);
         StartCoroutine("TortoiseEffect");
         _animator.SetInteger("Random", 3);
         _animator.SetBool("isLeftHand", false);
@@ -373,9 +373,9 @@ public class BabyGymManager : MonoBehaviour {
         }
         isClick = false;
 
-        // StopCoroutine given a fresh IEnumerator matches no running coroutine, so these calls do
-        // not stop the ones already started.
-        StopCoroutine(IdleAnimation(SoundManagerGym.instance.Rattle[3]));
+        // IdleAnimation is started by name and stopped by name; StopCoroutine given a fresh
+        // IEnumerator matches no running coroutine, so the hand calls do not stop the ones started.
+        StopCoroutine("IdleAnimation");
         AudioManager.Instance.Stoploopable_Audio();
         for (int r = 0; r < toys.Length; r++) {
             StopCoroutine(RightHandAnimation(toys[r]));

@@ -27,12 +27,12 @@ public class Drag3D_Welvonia : MonoBehaviour
         // Keeps the gap between object and pointer so the object holds its grab point instead of
         // snapping to the pointer.
         offset = _transform.localPosition - Camera.main.ScreenToWorldPoint
-            (new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, _transform.localPosition.z));
+            (new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, screenPoint.z));
     }
 
     void OnMouseDrag()
     {
-        Vector3 curScreenPoint = new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, _transform.localPosition.z);
+        Vector3 curScreenPoint = new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, screenPoint.z);
         Vector3 temp = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         // Only height is clamped; x and z follow the pointer freely.
         _transform.localPosition = new Vector3(temp.x, Mathf.Clamp(temp.y, Clamp_Y_Min, Clamp_Y_Max), temp.z);

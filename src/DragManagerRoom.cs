@@ -62,11 +62,11 @@ public class DragManagerRoom : MonoBehaviour {
 		if( this.enabled == false )
 			return;
 
-		screenPoint = Camera.main.WorldToScreenPoint(scanPos);
+		screenPoint = Camera.main.WorldToScreenPoint(trans.position);
 		
-		// The depth comes from the rest position, so the drag plane stays at the handle's starting
+		// The handle is at its rest position here, so the drag plane stays at the handle's starting
 		// distance from the camera.
-		offset = scanPos - Camera.main.ScreenToWorldPoint(new Vector3(InputX.mousePosition.x, InputX.mousePosition.y, screenPoint.z));
+		offset = trans.position - Camera.main.ScreenToWorldPoint(new Vector3(InputX.mousePosition.x, InputX.mousePosition.y, screenPoint.z));
 	}
 	
 	
@@ -79,7 +79,7 @@ public class DragManagerRoom : MonoBehaviour {
 			Vector3 curScreenPoint = new Vector3(InputX.mousePosition.x, InputX.mousePosition.y, screenPoint.z);
 			
 			Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint);
-			trans.localPosition = curPosition;
+			trans.position = curPosition + offset;
 			
 			// The clamp box is fixed: x from -0.30 to -0.04 and y from 0.63 to 0.65, in local
 			// units; a pointer at x 0.1 lands at -0.04.

@@ -51,7 +51,7 @@ public class Draggggg : MonoBehaviour
 	void OnMouseDown()
 	{
         valsato_button_manager.instance.active_deactive_setting(false);
-		screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.localPosition);
+		screenPoint = Camera.main.WorldToScreenPoint(gameObject.transform.position);
 		hand_name = gameObject.name;
 		ik_movement.instance.is_ik = true;
 	}
@@ -94,7 +94,7 @@ public class Draggggg : MonoBehaviour
 
 		if(valsato_button_manager.instance.selected_function.Equals("smile"))
 		{
-			transform.localPosition = curPosition;
+			transform.position = curPosition;
 		}
 
 		if(valsato_button_manager.instance.selected_function.Equals("finger_grabbing"))
@@ -219,8 +219,7 @@ public class Draggggg : MonoBehaviour
         valsato_button_manager.instance.active_deactive_setting(true);
 		if(transform.name.Equals("face_rub_hand"))
 		{
-			// rub_hand_pos.localPosition is written as a world position here.
-			rub_hand.position = rub_hand_pos.localPosition;
+			rub_hand.position = rub_hand_pos.position;
 		}
 
 		if(transform.name.Equals("junjuna toy"))

@@ -59,6 +59,7 @@ public class DressUpManager : MonoBehaviour
             // The stored index is used as is; a saved index not below the array length never
             // matches i, so every item in that category is hidden.
             PlayerPrefsX.GetInt("Cloths", out someID);
+            nappy.SetActive(false);
             for (int i = 0; i < Cloths.Length; i++)
             {
                 if (i == someID)
@@ -341,8 +342,7 @@ public class DressUpManager : MonoBehaviour
                         }
                     }
 
-                    // Any clothing pick hides the nappy; it is not restored in Start, so a saved
-                    // outfit alone does not hide it.
+                    // Any clothing pick hides the nappy; Start hides it too for a saved outfit.
                     nappy.SetActive(false);
                     Debug.Log(temp.name);
                     for (int j = 0; j < Cloths.Length; j++)

@@ -13,6 +13,7 @@ public class ik_movement : MonoBehaviour
 	public Transform right_Target;
 	public bool is_ik;
 	public float Weight = 0.3f;
+	int reacted_toy_pid;
 
 	void Awake()
 	{
@@ -74,18 +75,19 @@ public class ik_movement : MonoBehaviour
 					_animator.SetLookAtPosition (toy.position);
 				}
 
-				// This runs on every IK pass while toy_lookat_pid has this value, so the smile
-				// trigger and voice repeat until the count moves on.
-				if(progress_manager_valsato.Instance.toy_lookat_pid == 1 || progress_manager_valsato.Instance.toy_lookat_pid == 4 || 
-				   progress_manager_valsato.Instance.toy_lookat_pid == 7)
+				// This runs on every IK pass, so reacted_toy_pid lets the smile trigger and voice play
+				// once for each of these counts.
+				if((progress_manager_valsato.Instance.toy_lookat_pid == 1 || progress_manager_valsato.Instance.toy_lookat_pid == 4 ||
+				   progress_manager_valsato.Instance.toy_lookat_pid == 7) && reacted_toy_pid != progress_manager_valsato.Instance.toy_lookat_pid)
 				{
+					reacted_toy_pid = progress_manager_valsato.Instance.toy_lookat_pid;
 					_animator.SetTrigger("smile_flag");
 					AudioManager.Instance.audioSource_Ambience.Stop();
 					AudioManager.Instance.PlayVocalAudio(audio_manager_valsato.instance.baby_smile);
 				}
-				if(progress_manager_valsato.Instance.toy_lookat_pid == 10)
+				if(progress_manager_valsato.Instance.toy_lookat_pid == 10 && reacted_toy_pid != 10)
 				{
-					// Also repeats each IK pass while the toy count is at 10 and IK is still on.
+					reacted_toy_pid = 10;
 					AudioManager.Instance.Playloopable_Audio(audio_manager_valsato.instance.baby);
 				}
 			}

@@ -32,7 +32,7 @@ public class input_field : MonoBehaviour
 
     private void SubmitName(string arg0)
     {
-        // Runs on end of editing, including when focus is lost.
-        Debug.Log(arg0);
+        // Runs on end of editing, including when focus is lost; the password is logged masked.
+        Debug.Log(new string(mainInputField.asteriskChar, arg0.Length));
     }
 }

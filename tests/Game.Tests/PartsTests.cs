@@ -49,14 +49,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PasswordFieldMasksWithDollarStoresDollarAsHashAndLogsAtTheEnd()
+        public void PasswordFieldMasksWithDollarStoresDollarAsHashAndLogsItMaskedAtTheEnd()
         {
             Play.Boot("Parts");
             Play.Do("wait 0.1", "type Password a$b");
             var field = Play.Obj("Password").GetComponent<UnityEngine.UI.InputField>();
             Assert.Equal("a#b", field.text);
             Assert.Equal("$$$", field.displayedText);
-            Assert.Equal("a#b", Play.Log[Play.Log.Count - 1]);
+            Assert.Equal("$$$", Play.Log[Play.Log.Count - 1]);
+            Assert.False(Play.Printed("a#b"));
         }
 
         [Fact]

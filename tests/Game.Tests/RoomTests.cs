@@ -11,8 +11,10 @@ namespace Game.Tests
         public void GrabTurnsOnThatHandsIkClampsTheHandleAndReleaseResets()
         {
             Play.Boot("Room");
-            Play.Do("press LeftFingerGrabObj", "move Level", "wait 0.2");
+            Play.Do("press LeftFingerGrabObj", "move RightFingerGrabObj");
             var handle = Play.Obj("LeftFingerGrabObj").transform;
+            Assert.Equal(Play.Obj("RightFingerGrabObj").transform.position, handle.position);
+            Play.Do("move Level", "wait 0.2");
             Assert.True(IKManager.isIKLeft);
             Assert.False(IKManager.isIKRight);
             Assert.Equal(-0.04f, handle.localPosition.x, 3);
@@ -23,7 +25,7 @@ namespace Game.Tests
             Play.Do("release");
             Assert.False(IKManager.isIKLeft);
             Assert.Equal(0f, anim.GetIKPositionWeight(AvatarIKGoal.LeftHand));
-            Assert.Equal(new Vector3(-0.26f, 0.64f, 0), handle.localPosition);
+            Assert.Equal(new Vector3(-0.26f, 0.64f, 0), handle.position);
             Play.Do("tap Level");
             Assert.Equal("Level_Scene", Application.loadedLevelName);
         }

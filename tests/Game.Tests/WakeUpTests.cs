@@ -1,5 +1,6 @@
 // The wake-up scene through the host: finger grabbing, face rubbing and the rattle each fill their bar,
 // and with all three done the win loads Level_Scene.
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,7 @@ namespace Game.Tests
             Assert.Equal(1f, Play.CutOff("smile_progress"), 4);
             Play.Do("tap toy_lookat", "rub \"junjuna toy\" toy_pos 780 0.2");
             Assert.Equal(1f, Play.CutOff("toy_lookat_progress"), 4);
+            Assert.Equal(3, Play.Log.Count(l => l.Contains("Vocal plays baby_smile")));
             Play.Do("wait 4");
             Assert.True(Play.Printed("[scene] Level_Scene (2) loads"));
         }

@@ -11,7 +11,7 @@ namespace Host
     {
         public static void Parts()
         {
-            var cam = Kit.MainCamera(0, 0, -6.3f); // its near plane lies at z = -6, where drag pins its object
+            Kit.MainCamera(0, 0, -6.3f); // its near plane lies at z = -6, where drag pins its object
             Kit.Obj("Top", 0, 3, 0);
             Kit.Obj("Right", 4, 1, 0);
             Kit.Obj("Corner", 0.15f, -0.1f, -6);
@@ -19,8 +19,7 @@ namespace Host
             d3.Clamp_Y_Min = -2; d3.Clamp_Y_Max = 1;
             var ds = Kit.Box("dragScript", -2.4f, -2, 0, 0.6f).AddComponent<dragScript>();
             ds.Clamp_Y_Min = -2; ds.Clamp_Y_Max = 0.5f;
-            // under the camera, so its local z is its depth, as its OnMouseDown takes it
-            var dw = Kit.Box("Welvonia", -0.8f, -2, 0, 0.6f, cam.gameObject).AddComponent<Drag3D_Welvonia>();
+            var dw = Kit.Box("Welvonia", -0.8f, -2, 0, 0.6f).AddComponent<Drag3D_Welvonia>();
             dw.Clamp_Y_Min = -2; dw.Clamp_Y_Max = 2;
             Kit.Box("RayDrag", 0, 0.1f, -6, 0.02f).AddComponent<drag>();
             Kit.Box("Stepper", 0.8f, -2, 0, 0.6f).AddComponent<NewBehaviourScript>();

@@ -1,5 +1,6 @@
 // The wake-up scene: the sleeping baby seen face on (the camera looks along -z), its hands, the rattle, the face
-// to rub, the three task buttons over their bars, and the settings buttons; the managers share these objects.
+// to rub (the rub hand, its rest and its hint under the baby), the three task buttons over their bars, and the
+// settings buttons; the managers share these objects.
 using UnityEngine;
 
 namespace Host
@@ -27,14 +28,14 @@ namespace Host
             var l = Kit.Box("l_hand", -0.16f, 0.5f, -6.5f, 0.1f);
             var r = Kit.Box("r_hand", 0.13f, 0.5f, -6.5f, 0.1f);
             var toy = Kit.Box("junjuna toy", 0, 1.06f, -6f, 0.1f);
-            var rub = Kit.Box("face_rub_hand", 0.45f, 0.85f, -6.5f, 0.1f);
+            var rub = Kit.Box("face_rub_hand", 0.45f, 0.85f, -6.5f, 0.1f, baby);
             var face = Kit.Box("face", 0, 0.85f, -6.5f, 0.2f);
             face.AddComponent<manage_smile_anim>().face_rub_particle = Kit.Particles("face_rub_particle", 0, 0.85f, -6.5f, face);
             Kit.Box("hand", -0.5f, 0.3f, -6.5f, 0.1f).AddComponent<Draggggg1>();
             Transform l2 = at("l_hand_pos2", -0.18f, 0.5f, -6.45f), r2 = at("r_hand_pos2", 0.14f, 0.5f, -6.45f);
             l2.localScale = r2.localScale = new Vector3(1.5f, 1.5f, 1.5f);
             Transform l1 = at("l_hand_pos1", -0.16f, 0.5f, -6.5f), r1 = at("r_hand_pos1", 0.13f, 0.5f, -6.5f);
-            Transform rubPos = at("face_rub_hand_pos", 0.45f, 0.85f, -6.5f), toyPos = at("toy_pos", 0, 1.06f, -6f);
+            Transform rubPos = Kit.Obj("face_rub_hand_pos", 0.45f, 0.85f, -6.5f, baby).transform, toyPos = at("toy_pos", 0, 1.06f, -6f);
             ParticleSystem rattle = Kit.Particles("rattle_particle", 0, 1.06f, -6f, toy), lp = Kit.Particles("l_hand_particle", -0.16f, 0.5f, -6.5f, l),
                 rp = Kit.Particles("r_hand_particle", 0.13f, 0.5f, -6.5f, r);
             foreach (var o in new[] { l, r, toy, rub })
@@ -68,7 +69,7 @@ namespace Host
             bm.toy_hand_start_pos = at("toy_hand_start_pos", 0.3f, 1.06f, -6f); bm.toy_hand_end_pos = at("toy_hand_end_pos", -0.2f, 1.06f, -6f);
             bm.btn_finger = btns[0]; bm.btn_smile = btns[1]; bm.btn_toy = btns[2];
             bm.btnfinger_particle = parts[0]; bm.btnsmile_particle = parts[1]; bm.btntoy_particle = parts[2];
-            bm.rub_hand_ind = at("rub_hand_ind", 0.45f, 0.85f, -6.5f);
+            bm.rub_hand_ind = Kit.Obj("rub_hand_ind", 0.45f, 0.85f, -6.5f, baby).transform;
             bm.rub_hand_start = at("rub_hand_start", 0.2f, 0.85f, -6.5f); bm.rub_hand_end = at("rub_hand_end", 0.05f, 0.85f, -6.5f);
             bm.face_rub_hand = rub.transform; bm.face_rub_hand_pos = rubPos;
             bm.setting = set[0]; bm.level = set[1]; bm.sound = set[2];
