@@ -129,8 +129,6 @@ public class BathMain_Script : MonoBehaviour
 
 	private int cnt;
 
-	private int counter2;
-
 	public GameObject uiParent;
 
 	public ParticleSystem DropsPartical;
@@ -159,11 +157,7 @@ public class BathMain_Script : MonoBehaviour
 
 	public GameObject shower;
 
-	private bool isSoapSfx;
-
 	private bool isScuberSfx;
-
-	private bool isUseScuber;
 
 	public GameObject[] uiButton;
 
@@ -191,7 +185,6 @@ public class BathMain_Script : MonoBehaviour
 		}
 		StartCoroutine("StartingVokalEvent");
 		cnt = 0;
-		counter2 = 0;
 		isLevelComplite = false;
 		isNullOn = false;
 		waterPartical.startLifetime = 0f;
@@ -200,7 +193,6 @@ public class BathMain_Script : MonoBehaviour
 		isDropsAvil = false;
 		isBubbleAvil = false;
 		isStongeParticale = false;
-		isUseScuber = false;
 		isScuberSfx = false;
 		soapImit = 0f;
 		soapLevelComplete = false;
@@ -218,7 +210,6 @@ public class BathMain_Script : MonoBehaviour
 		isShowerOn = false;
 		isCallSoap3Indication = false;
 		onlyOnceSoapInd = false;
-		isSoapSfx = false;
 		isUseSoap = false;
 		soap1Size = shoap1.transform.localScale;
 		soap3Size = soap3.transform.localScale;
@@ -616,7 +607,6 @@ public class BathMain_Script : MonoBehaviour
 			print(AudioManager.Instance.audioSource_SFX.volume);
 			AudioManager.Instance.PlayOneShotAduio(Scuber_sfx);
 		}
-		counter2++;
 		if (!isDropsAvil)
 		{
 			return;
@@ -741,7 +731,6 @@ public class BathMain_Script : MonoBehaviour
 			}
 			if (o.name == "Soap3")
 			{
-				isUseScuber = false;
 				if (isScuberSfx)
 				{
 					isScuberSfx = false;
@@ -806,7 +795,6 @@ public class BathMain_Script : MonoBehaviour
 		if (o.name == "Soap3")
 		{
 			uiParent.SetActive(false);
-			isUseScuber = true;
 			soap3.transform.position = new Vector3(soap3.transform.position.x, soap3.transform.position.y, 1.7f);
 			AudioManager.Instance.PlayOneShotAduio(tap);
 			CancelInvoke("ZoomSoap3");
