@@ -352,8 +352,7 @@ public class BathMain_Script : MonoBehaviour
 				// rndAppriciantVokal only returns 1, 2 or -1, so the praise plays only when the
 				// draw lands on index 1 or 2, and then a second independent draw picks which clip
 				// plays.
-				int array = rndAppriciantVokal();
-				if (array > 0)
+				if (rndAppriciantVokal() > 0)
 				{
 					AudioManager.Instance.PlayVocalAudio(appriciantVokal [UnityEngine.Random.Range(0, appriciantVokal.Length)]);
 				}
@@ -644,8 +643,7 @@ public class BathMain_Script : MonoBehaviour
 			levelComplitionParticale.Play();
 			StartCoroutine("lLoad");
 			anim.SetBool("isSee", true);
-			int array = rndAppriciantVokal();
-			if (array > 0)
+			if (rndAppriciantVokal() > 0)
 			{
 				AudioManager.Instance.PlayVocalAudio(appriciantVokal [UnityEngine.Random.Range(0, appriciantVokal.Length)]);
 			}
