@@ -475,8 +475,8 @@ public class BathMain_Script : MonoBehaviour
 			{
 				return;
 			}
-			Renderer component = soapParticale.GetComponent<Renderer>();
-			Color color = component.material.color;
+			Renderer bubbleRenderer = soapParticale.GetComponent<Renderer>();
+			Color color = bubbleRenderer.material.color;
 			// The bubbles fade by 0.006 alpha per frame while the running shower is over the face;
 			// from full alpha 1 that takes about 167 frames. This changes the particle material's
 			// colour, so the fade lasts for the rest of the scene.
@@ -484,7 +484,7 @@ public class BathMain_Script : MonoBehaviour
 			{
 				isCallSoap3Indication = true;
 				color.a -= 0.006f;
-				component.material.color = color;
+				bubbleRenderer.material.color = color;
 				return;
 			}
 			if (!(color.a <= 0f))
@@ -610,14 +610,14 @@ public class BathMain_Script : MonoBehaviour
 		{
 			return;
 		}
-		Renderer component = DropsPartical.GetComponent<Renderer>();
-		Color color = component.material.color;
+		Renderer dropsRenderer = DropsPartical.GetComponent<Renderer>();
+		Color color = dropsRenderer.material.color;
 		// Each qualifying towel frame removes 0.05 alpha from the drops, so from full alpha about
 		// 20 frames of rubbing finish the level.
 		if (color.a > 0f)
 		{
 			color.a -= 0.05f;
-			component.material.color = color;
+			dropsRenderer.material.color = color;
 		}
 		else if (color.a <= 0f && !isLevelComplite)
 		{
