@@ -71,7 +71,7 @@ public class BathMain_Script : MonoBehaviour
 
 	public static bool isCallOncePartical;
 
-	private float soapImit;
+	private float soapEmissionStep;
 
 	public static bool isBubbleAvil;
 
@@ -194,7 +194,7 @@ public class BathMain_Script : MonoBehaviour
 		isBubbleAvil = false;
 		isStongeParticale = false;
 		isScuberSfx = false;
-		soapImit = 0f;
+		soapEmissionStep = 0f;
 		soapLevelComplete = false;
 		showerLevelComplete = false;
 		isMouseClear = false;
@@ -539,11 +539,11 @@ public class BathMain_Script : MonoBehaviour
 				{
 					soapParticale.Play();
 				}
-				// soapImit grows by 3 on each fast frame and is added to the emission rate each
+				// soapEmissionStep grows by 3 on each fast frame and is added to the emission rate each
 				// time, so the rate climbs by 3, 6, 9 and so on: after n fast frames it is up by
 				// 3·n·(n+1)/2.
-				soapImit += 3f;
-				soapParticale.emissionRate += soapImit;
+				soapEmissionStep += 3f;
+				soapParticale.emissionRate += soapEmissionStep;
 			}
 		}
 		else if (soapParticale.isPlaying)
