@@ -27,7 +27,6 @@ public class openBelt : MonoBehaviour {
 	public GameObject nappyPosition;
 	public GameObject[] close_indication;
 	public GameObject dirlty_nappy_parts;
-	bool isCleanerToolComplete;
 	public static bool isSwipe_legs, isSwip, isNormal_Pos;
 	public GameObject nappy_startPos_ind;
 	public static bool PutCottonin_dustbin;
@@ -92,7 +91,6 @@ public class openBelt : MonoBehaviour {
 			isSwip=false;
 			isOpenLastBelt=false;
 			isNormal_Pos=false;
-			isCleanerToolComplete=false;
 			isLegsUp = false;
 		isNappyDrag=false;
 		// These colliders stay off until their step is reached, so the new nappy, cotton and dirty
