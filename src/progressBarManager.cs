@@ -11,7 +11,6 @@ public class progressBarManager : MonoBehaviour {
 	public Transform MainProgressBar;
 	
 	public static int ProgressID;
-	static float Progress;
 	public static progressBarManager Instance;
 	public GameObject progress_bar;
 	void Awake()
