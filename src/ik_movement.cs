@@ -55,13 +55,13 @@ public class ik_movement : MonoBehaviour
 			{
 				if(Draggggg.hand_name.Equals("r_hand"))
 				{
-					methodd();
+					start_finger_grabbing_anim();
 					_animator.SetIKPositionWeight(AvatarIKGoal.RightHand, Weight);
 					_animator.SetIKPosition(AvatarIKGoal.RightHand, right_Target.localPosition);
 				}
 				else if(Draggggg.hand_name.Equals("l_hand"))
 				{
-					methodd();
+					start_finger_grabbing_anim();
 					_animator.SetIKPositionWeight(AvatarIKGoal.LeftHand, Weight);
 					_animator.SetIKPosition(AvatarIKGoal.LeftHand, left_Target.localPosition);
 				}
@@ -94,7 +94,7 @@ public class ik_movement : MonoBehaviour
 		}
 	}
 
-	void methodd()
+	void start_finger_grabbing_anim()
 	{
 		// finger_grabbing acts as a run-once latch, so the grab animation and the later wake-up
 		// are only started once.
