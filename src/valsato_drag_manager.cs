@@ -14,7 +14,7 @@ public class valsato_drag_manager : MonoBehaviour
 
     public string hand_name;
 
-    Ray r;
+    Ray ray;
     Vector3 main_pos;
 
     private void Awake()
@@ -32,9 +32,9 @@ public class valsato_drag_manager : MonoBehaviour
     {
         if (AIS.InputX.GetMouseButtonDown(0))
         {
-            r = Camera.main.ScreenPointToRay(AIS.InputX.mousePosition);
+            ray = Camera.main.ScreenPointToRay(AIS.InputX.mousePosition);
 
-            if (Physics.Raycast(r, out hit))
+            if (Physics.Raycast(ray, out hit))
             {
                 // World position saved so release restores it exactly, undoing the lift.
                 main_pos = hit.collider.gameObject.transform.position;
@@ -59,8 +59,7 @@ public class valsato_drag_manager : MonoBehaviour
         if (current_obj != null)
         {
             Vector3 screenPos = Camera.main.WorldToScreenPoint(current_obj.position);
-            Vector3 newpos = Camera.main.ScreenToWorldPoint(new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, screenPos.z));
-            current_obj.position = newpos;
+            current_obj.position = Camera.main.ScreenToWorldPoint(new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, screenPos.z));
         }
     }
 }
