@@ -8,7 +8,6 @@ using DG.Tweening;
 public class Draggggg : MonoBehaviour
 {
 	public static Draggggg instance;
-	Transform _transform;
 	Vector3 screenPoint;
 	public static string hand_name;
 	public static int toy_flag;
@@ -43,7 +42,6 @@ public class Draggggg : MonoBehaviour
 		finger_grab_flag = false;
 		finger_flag = 1;
 		toy_flag = 0;
-		_transform = transform;
 		hand_name = string.Empty;
 	}
 	
