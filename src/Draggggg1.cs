@@ -4,7 +4,6 @@ using AIS;
 public class Draggggg1 : MonoBehaviour
 {
     public static Draggggg1 instance;
-    Transform _transform;
 
     private Vector3 screenPoint;
 
@@ -17,7 +16,6 @@ public class Draggggg1 : MonoBehaviour
 
     void Start()
     {
-        _transform = transform;
     }
 
 
