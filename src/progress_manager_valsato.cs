@@ -53,8 +53,7 @@ public class progress_manager_valsato : MonoBehaviour
 		bar_flag = false;
 		if(id == 1)
 		{
-			float currentCutOff =  bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.1f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -65,8 +64,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 2)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.2f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -77,8 +75,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 3)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.3f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -89,8 +86,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 4)
 		{
-			float currentCutOff =bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.4f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -101,8 +97,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 5)
 		{
-			float currentCutOff =  bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.5f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -113,8 +108,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 6)
 		{
-			float currentCutOff =  bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.6f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -125,8 +119,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 7)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.7f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -137,8 +130,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 8)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.8f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -149,8 +141,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 9)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.9f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -161,8 +152,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 10)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 1)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -237,8 +227,7 @@ public class progress_manager_valsato : MonoBehaviour
 	{
 		if(id == 1)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.2f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -249,8 +238,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 2)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.4f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -261,8 +249,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 3)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.6f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -273,8 +260,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 4)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 0.8f)
 			{
 				yield return new WaitForEndOfFrame ();
@@ -285,8 +271,7 @@ public class progress_manager_valsato : MonoBehaviour
 		}
 		else if(id == 5)
 		{
-			float currentCutOff = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
-			float f = currentCutOff;
+			float f = bar.GetComponent<Renderer>().material.GetFloat("_CutOff");
 			while (f <= 1)
 			{
 				yield return new WaitForEndOfFrame ();
