@@ -307,9 +307,9 @@ public class progress_manager_valsato : MonoBehaviour
 	/// </summary>
 	void disable_obj(Transform obj)
 	{
-		Color a = obj.GetComponent<Renderer>().material.color;
-		a.a = 0.5f;
-		obj.GetComponent<Renderer>().material.color = a;
+		Color color = obj.GetComponent<Renderer>().material.color;
+		color.a = 0.5f;
+		obj.GetComponent<Renderer>().material.color = color;
 		obj.GetComponent<BoxCollider>().enabled = false;
 	}
 	
@@ -326,21 +326,21 @@ public class progress_manager_valsato : MonoBehaviour
 	
 	void enable_obj()
 	{
-		Color a ;
+		Color color ;
 		// Only buttons for tasks still unfinished come back; finished ones stay dim.
 		if(smile_pid < 5)
 		{
-		a = btn_smile.GetComponent<Renderer>().material.color;
-		a.a = 1f;
-		btn_smile.GetComponent<Renderer>().material.color = a;
+		color = btn_smile.GetComponent<Renderer>().material.color;
+		color.a = 1f;
+		btn_smile.GetComponent<Renderer>().material.color = color;
 		btn_smile.GetComponent<BoxCollider>().enabled = true;
 		}
 		
 		if(toy_lookat_pid < 10)
 		{
-		a = btn_toy.GetComponent<Renderer>().material.color;
-		a.a = 1f;
-		btn_toy.GetComponent<Renderer>().material.color = a;
+		color = btn_toy.GetComponent<Renderer>().material.color;
+		color.a = 1f;
+		btn_toy.GetComponent<Renderer>().material.color = color;
 		btn_toy.GetComponent<BoxCollider>().enabled = true;
 		}
 	}
