@@ -8,9 +8,9 @@ public class manage_smile_anim : MonoBehaviour
 	bool flag;
 	public ParticleSystem face_rub_particle;
 
-	void OnCollisionEnter(Collision e)
+	void OnCollisionEnter(Collision collision)
 	{
-		if(e.gameObject.name.Equals("face_rub_hand"))
+		if(collision.gameObject.name.Equals("face_rub_hand"))
 		{
 			// flag allows at most one counted rub per 2.3 s, however many collisions happen.
 			if(!flag)
