@@ -79,11 +79,11 @@ public class valsato_button_manager : MonoBehaviour {
 		instance = this;
 	}
 
-	public void active_deactive_setting(bool f)
+	public void active_deactive_setting(bool active)
 	{
-		this.setting.gameObject.SetActive(f);
-		this.level.gameObject.SetActive(f);
-		this.sound.gameObject.SetActive(f);
+		this.setting.gameObject.SetActive(active);
+		this.level.gameObject.SetActive(active);
+		this.sound.gameObject.SetActive(active);
 	}
 
 	// Use this for initialization
