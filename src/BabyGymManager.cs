@@ -325,9 +325,9 @@ public class BabyGymManager : MonoBehaviour {
     /// Plays the clip for 3 s, then runs the completion check; if all five flags are set it fires
     /// the celebration once and clears them, so the set can be completed again.
     /// </summary>
-    IEnumerator IdleAnimation(AudioClip temp) {
+    IEnumerator IdleAnimation(AudioClip clip) {
         if (isClick) {
-            AudioManager.Instance.Playloopable_Audio(temp);
+            AudioManager.Instance.Playloopable_Audio(clip);
             yield return new WaitForSeconds(3);
             AudioManager.Instance.Stoploopable_Audio();
             isClick = false;
