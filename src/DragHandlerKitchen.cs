@@ -66,12 +66,12 @@ public class DragHandlerKitchen : MonoBehaviour
             if (!isDrag)
             {
                 UI.SetActive(true);
-                // Before the first pickup, every frame starts another temp coroutine. Each one
+                // Before the first pickup, every frame starts another HintTimer coroutine. Each one
                 // sets waiting after 5 s, which turns on the isDragging animator bool as a hint to
                 // pick up the spoon.
                 if (i < 1)
                 {
-                    StartCoroutine(temp());
+                    StartCoroutine(HintTimer());
                     transform.position = scanPos;
                     if (waiting)
                     {
@@ -107,7 +107,7 @@ public class DragHandlerKitchen : MonoBehaviour
         }
         if (isDrag && i <= 7)
         {
-            StartCoroutine(delay());      
+            StartCoroutine(IndicateFoodAnimation());      
         }
         screenPoint = cam.WorldToScreenPoint(scanPos);
         // The 0.03 is added to y, so during a drag the spoon is held slightly above the cursor.
@@ -170,7 +170,7 @@ public class DragHandlerKitchen : MonoBehaviour
         isDrag = true;
         AIS.InputX.enabled = true;
     }
-    IEnumerator delay()
+    IEnumerator IndicateFoodAnimation()
     {
         IndicateFood.SetActive(true);
         // Animates the food hint toward a fixed world point, then returns it to the position
@@ -180,7 +180,7 @@ public class DragHandlerKitchen : MonoBehaviour
         IndicateFood.SetActive(false);
         IndicateFood.transform.DOMove(IndPos, 0.5f);
     }
-    IEnumerator temp()
+    IEnumerator HintTimer()
     {
         yield return new WaitForSeconds(5f);
         waiting = true;
