@@ -21,7 +21,6 @@ public class DragHandlerKitchen : MonoBehaviour
     private Vector3 screenPoint;
     private Vector3 offset;
     private Vector3 scanPos;
-    private Vector3 Pos;
     private Vector3 IndPos;
     private Vector3 SpoonEuler;
     public GameObject UI;
