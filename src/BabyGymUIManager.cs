@@ -9,8 +9,6 @@ public class BabyGymUIManager : MonoBehaviour {
 
     bool isSettingPanelOpen;
 
-    bool soundState;
-
     public GameObject SettingButton;
 
     public GameObject SettingButtonTarget;
