@@ -16,7 +16,6 @@ public class StreetUIManager : MonoBehaviour
     public Transform FinishCamera;
     public ParticleSystem finalTask;
     private bool isSettingPanelOpen;
-    private bool soundState;
 
     void Start()
     {
