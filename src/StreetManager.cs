@@ -147,7 +147,7 @@ public class StreetManager : MonoBehaviour
 
             if (ProgressValue > 0.99f)
             {
-                pram_remote.gameObject.SetActive(false);
+                pram_remote.SetActive(false);
             }
         }
         // Completion fires once, the first frame x passes -100.
