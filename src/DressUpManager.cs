@@ -33,7 +33,7 @@ public class DressUpManager : MonoBehaviour
     public Shader zoomer;
     public Shader Original;
 
-    GameObject temp;
+    GameObject tapped;
 
     /// <summary>
     /// Panel arrays hold the tappable selector buttons; glasses, shoes, clothes and ties have them,
@@ -170,13 +170,13 @@ public class DressUpManager : MonoBehaviour
         if (InputX.GetMouseButtonDown(0))
         {
             // Re-evaluated on every press; taps on empty space return null and do nothing.
-            temp = hitObject();
+            tapped = hitObject();
 
-            if (temp != null)
+            if (tapped != null)
             {
                 // Tags are tested one after another rather than as else-if, so an object with one
                 // of these tags enters exactly one branch.
-                if (temp.tag == "glasses")
+                if (tapped.tag == "glasses")
                 {
                     anim.SetBool("IsSelected", true);
 
@@ -184,7 +184,7 @@ public class DressUpManager : MonoBehaviour
                     // off, so one highlight shows per category.
                     for (int i = 0; i < GlassPanel.Length; i++)
                     {
-                        if (temp == GlassPanel[i])
+                        if (tapped == GlassPanel[i])
                         {
                             ItemParticles.Play();
                             // z is fixed at 2 so the burst sits at a set depth while following the
@@ -204,7 +204,7 @@ public class DressUpManager : MonoBehaviour
                         // Items are matched by GameObject name, so a tapped object and its worn
                         // item must share a name, and names within a category must be unique, or
                         // several items could switch on together.
-                        if (temp.name == Glasses[j].name)
+                        if (tapped.name == Glasses[j].name)
                         {
                             Glasses[j].SetActive(true);
 
@@ -227,17 +227,17 @@ public class DressUpManager : MonoBehaviour
                             Glasses[j].SetActive(false);
                         }
                     }
-                    Debug.Log(temp.name);
+                    Debug.Log(tapped.name);
                 }
                 // Shoes follow the same pattern as glasses: highlight the panel, show one item,
                 // save its index.
-                if (temp.tag == "shoes")
+                if (tapped.tag == "shoes")
                 {
                     anim.SetBool("IsSelected", true);
 
                     for (int i = 0; i < ShoePanel.Length; i++)
                     {
-                        if (temp == ShoePanel[i])
+                        if (tapped == ShoePanel[i])
                         {
                             ItemParticles.Play();
                             ItemParticles.transform.position = new Vector3(ShoePanel[i].transform.position.x, ShoePanel[i].transform.position.y, 2);
@@ -250,11 +250,11 @@ public class DressUpManager : MonoBehaviour
                     }
 
 
-                    Debug.Log(temp.name);
+                    Debug.Log(tapped.name);
 
                     for (int j = 0; j < Shoes.Length; j++)
                     {
-                        if (temp.name == Shoes[j].name)
+                        if (tapped.name == Shoes[j].name)
                         {
                             Shoes[j].SetActive(true);
                             PlayerPrefsX.SetInt("Shoes", j);
@@ -274,13 +274,13 @@ public class DressUpManager : MonoBehaviour
                 }
                 // Bracelets have no panel array, so no panel highlight or ItemParticles burst
                 // happens here.
-                if (temp.tag == "bracelets")
+                if (tapped.tag == "bracelets")
                 {
                     anim.SetBool("IsSelected", true);
-                    Debug.Log(temp.name);
+                    Debug.Log(tapped.name);
                     for (int j = 0; j < Bracelets.Length; j++)
                     {
-                        if (temp.name == Bracelets[j].name)
+                        if (tapped.name == Bracelets[j].name)
                         {
                             Bracelets[j].SetActive(true);
                             PlayerPrefsX.SetInt("Bracelets", j);
@@ -298,13 +298,13 @@ public class DressUpManager : MonoBehaviour
                         }
                     }
                 }
-                if (temp.tag == "hats")
+                if (tapped.tag == "hats")
                 {
                     anim.SetBool("IsSelected", true);
-                    Debug.Log(temp.name);
+                    Debug.Log(tapped.name);
                     for (int j = 0; j < Hats.Length; j++)
                     {
-                        if (temp.name == Hats[j].name)
+                        if (tapped.name == Hats[j].name)
                         {
                             Hats[j].SetActive(true);
 
@@ -324,13 +324,13 @@ public class DressUpManager : MonoBehaviour
                         }
                     }
                 }
-                if (temp.tag == "cloths")
+                if (tapped.tag == "cloths")
                 {
                     anim.SetBool("IsSelected", true);
 
                     for (int i = 0; i < ClothPanel.Length; i++)
                     {
-                        if (temp == ClothPanel[i])
+                        if (tapped == ClothPanel[i])
                         {
                             ItemParticles.Play();
                             ItemParticles.transform.position = new Vector3(ClothPanel[i].transform.position.x, ClothPanel[i].transform.position.y, 2);
@@ -344,10 +344,10 @@ public class DressUpManager : MonoBehaviour
 
                     // Any clothing pick hides the nappy; Start hides it too for a saved outfit.
                     nappy.SetActive(false);
-                    Debug.Log(temp.name);
+                    Debug.Log(tapped.name);
                     for (int j = 0; j < Cloths.Length; j++)
                     {
-                        if (temp.name == Cloths[j].name)
+                        if (tapped.name == Cloths[j].name)
                         {
                             Cloths[j].SetActive(true);
                             PlayerPrefsX.SetInt("Cloths", j);
@@ -365,13 +365,13 @@ public class DressUpManager : MonoBehaviour
                         }
                     }
                 }
-                if (temp.tag == "ties")
+                if (tapped.tag == "ties")
                 {
                     anim.SetBool("IsSelected", true);
 
                     for (int i = 0; i < TiePanel.Length; i++)
                     {
-                        if (temp == TiePanel[i])
+                        if (tapped == TiePanel[i])
                         {
                             ItemParticles.Play();
                             ItemParticles.transform.position = new Vector3(TiePanel[i].transform.position.x, TiePanel[i].transform.position.y, 2);
@@ -383,10 +383,10 @@ public class DressUpManager : MonoBehaviour
                         }
                     }
 
-                    Debug.Log(temp.name);
+                    Debug.Log(tapped.name);
                     for (int j = 0; j < Ties.Length; j++)
                     {
-                        if (temp.name == Ties[j].name)
+                        if (tapped.name == Ties[j].name)
                         {
                             Ties[j].SetActive(true);
 
@@ -431,9 +431,9 @@ public class DressUpManager : MonoBehaviour
 
         // StopCoroutine is given a freshly created enumerator, not the running one, so it does not
         // halt an earlier zoom; a rapid second call starts overlapping tweens.
-        StopCoroutine(zoom(temp));
+        StopCoroutine(zoom(tapped));
 
-        StartCoroutine(zoom(temp));
+        StartCoroutine(zoom(tapped));
 
     }
 
