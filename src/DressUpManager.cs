@@ -50,7 +50,7 @@ public class DressUpManager : MonoBehaviour
     {
         // Cleared before StartVocal runs, so the welcome plays once per scene load.
         isVocal = false;
-        int someID;
+        int savedIndex;
 
         // Each saved category restores exactly one item and hides the rest; a category with no key
         // keeps the scene's own active states.
@@ -58,13 +58,13 @@ public class DressUpManager : MonoBehaviour
         {
             // The stored index is used as is; a saved index not below the array length never
             // matches i, so every item in that category is hidden.
-            PlayerPrefsX.GetInt("Cloths", out someID);
+            PlayerPrefsX.GetInt("Cloths", out savedIndex);
             nappy.SetActive(false);
             for (int i = 0; i < Cloths.Length; i++)
             {
-                if (i == someID)
+                if (i == savedIndex)
                 {
-                    Cloths[someID].SetActive(true);
+                    Cloths[savedIndex].SetActive(true);
                 }
                 else
                 {
@@ -74,12 +74,12 @@ public class DressUpManager : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("Glasses"))
         {
-            PlayerPrefsX.GetInt("Glasses", out someID);
+            PlayerPrefsX.GetInt("Glasses", out savedIndex);
             for (int i = 0; i < Glasses.Length; i++)
             {
-                if (i == someID)
+                if (i == savedIndex)
                 {
-                    Glasses[someID].SetActive(true);
+                    Glasses[savedIndex].SetActive(true);
                 }
                 else
                 {
@@ -89,12 +89,12 @@ public class DressUpManager : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("Hats"))
         {
-            PlayerPrefsX.GetInt("Hats", out someID);
+            PlayerPrefsX.GetInt("Hats", out savedIndex);
             for (int i = 0; i < Hats.Length; i++)
             {
-                if (i == someID)
+                if (i == savedIndex)
                 {
-                    Hats[someID].SetActive(true);
+                    Hats[savedIndex].SetActive(true);
                 }
                 else
                 {
@@ -104,12 +104,12 @@ public class DressUpManager : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("Bracelets"))
         {
-            PlayerPrefsX.GetInt("Bracelets", out someID);
+            PlayerPrefsX.GetInt("Bracelets", out savedIndex);
             for (int i = 0; i < Bracelets.Length; i++)
             {
-                if (i == someID)
+                if (i == savedIndex)
                 {
-                    Bracelets[someID].SetActive(true);
+                    Bracelets[savedIndex].SetActive(true);
                 }
                 else
                 {
@@ -119,12 +119,12 @@ public class DressUpManager : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("Ties"))
         {
-            PlayerPrefsX.GetInt("Ties", out someID);
+            PlayerPrefsX.GetInt("Ties", out savedIndex);
             for (int i = 0; i < Ties.Length; i++)
             {
-                if (i == someID)
+                if (i == savedIndex)
                 {
-                    Ties[someID].SetActive(true);
+                    Ties[savedIndex].SetActive(true);
                 }
                 else
                 {
@@ -134,12 +134,12 @@ public class DressUpManager : MonoBehaviour
         }
         if (PlayerPrefs.HasKey("Shoes"))
         {
-            PlayerPrefsX.GetInt("Shoes", out someID);
+            PlayerPrefsX.GetInt("Shoes", out savedIndex);
             for (int i = 0; i < Shoes.Length; i++)
             {
-                if (i == someID)
+                if (i == savedIndex)
                 {
-                    Shoes[someID].SetActive(true);
+                    Shoes[savedIndex].SetActive(true);
                 }
                 else
                 {
