@@ -17,15 +17,7 @@ public class ButtonXX : MonoBehaviour
 	
 	Transform _transform;
 	
-	string btn_name;
-	
 	public bool Reposition_Required;
-	
-	Vector3 Down_Pos;
-	Vector3 Up_Pos;
-	
-	float height_dataset;
-	float width_dataset;
 	 
 	void Awake() 
 	{  
@@ -40,8 +32,6 @@ public class ButtonXX : MonoBehaviour
 			newPos.x = ( (float)Screen.width / (float)Screen.height ) * newPos.x / referenceAspect;
 			_transform.localPosition = newPos;
 		}
-		width_dataset = Screen.width / 1500f;
-		height_dataset = Screen.height / 1200f;
 	
 		Button_Default_scale = _transform.localScale;
 
@@ -50,8 +40,6 @@ public class ButtonXX : MonoBehaviour
 	{
 		if(InputX.enabled == false)
 			return;
-	
-		Down_Pos = _transform.position;
 		
 		// Press feedback: only x and y grow, so depth is left unchanged.
 		_transform.localScale = new Vector3(Button_Scale.x, Button_Scale.y, _transform.localScale.z);
@@ -65,19 +53,15 @@ public class ButtonXX : MonoBehaviour
 		if(InputX.enabled == false)
 			return;
 
-		Up_Pos = _transform.position;
-		
 		if(Button_Reference == null)
 		{
 			Debug.Log("Error..! : Please assign the button Reference or button reference is not active");	
 		}
 		else
 		{
-			btn_name = name;
-
 			// The GameObject name must match a method, so a button named Back calls Action_Back; a
 			// missing method only logs an error from Unity.
-			Button_Reference.SendMessage("Action_" + btn_name.ToString());
+			Button_Reference.SendMessage("Action_" + name);
 
 			_transform.localScale = Button_Default_scale;
 		}
