@@ -17,15 +17,7 @@ public class ButtonArgXX : MonoBehaviour
 	
 	Transform _transform;
 	
-	string btn_name;
-	
 	public bool Reposition_Required;
-	
-	Vector3 Down_Pos;
-	Vector3 Up_Pos;
-	
-	float height_dataset;
-	float width_dataset;
 	 
 	void Awake() 
 	{  
@@ -40,8 +32,6 @@ public class ButtonArgXX : MonoBehaviour
 			newPos.x = ( (float)Screen.width / (float)Screen.height ) * newPos.x / referenceAspect;
 			_transform.localPosition = newPos;
 		}
-		width_dataset = Screen.width / 1500f;
-		height_dataset = Screen.height / 1200f;
 	
 		Button_Default_scale = _transform.localScale;
 
@@ -50,8 +40,6 @@ public class ButtonArgXX : MonoBehaviour
 	{
 		if(InputX.enabled == false)
 			return;
-	
-		Down_Pos = _transform.position;
 		
 		// Only x and y are enlarged; z keeps its scale so depth stays as it was.
 		_transform.localScale = new Vector3(Button_Scale.x, Button_Scale.y, _transform.localScale.z);
@@ -62,16 +50,12 @@ public class ButtonArgXX : MonoBehaviour
 		if(InputX.enabled == false)
 			return;
 
-			Up_Pos = _transform.position;
-		
 		if(Button_Reference == null)
 		{
 			Debug.Log("Error..! : Please assign the button Reference or button reference is not active");	
 		}
 		else
 		{
-			btn_name = name;
-
 			// A single Action handler receives the button name as its argument, unlike ButtonXX,
 			// which builds the method name.
 			Button_Reference.SendMessage("Action",name);
