@@ -19,15 +19,10 @@ public class UIButtonXX : MonoBehaviour
 	
 	Transform _transform;
 	
-	string btn_name;
-	
 	public bool Reposition_Required;
 	
 	Vector3 Down_Pos;
 	Vector3 Up_Pos;
-	
-	float height_dataset;
-	float width_dataset;
 	
 	void Awake() 
 	{
@@ -42,8 +37,6 @@ public class UIButtonXX : MonoBehaviour
 			newPos.x = ( (float)Screen.width / (float)Screen.height ) * newPos.x / referenceAspect;
 			_transform.localPosition = newPos;
 		}
-		width_dataset = Screen.width / 1500f;
-		height_dataset = Screen.height / 1200f;
 	
 	  	
 		Button_Default_scale = _transform.localScale;
@@ -78,8 +71,7 @@ public class UIButtonXX : MonoBehaviour
 			// press and release counts as a drag, not a tap.
 			if(dis < .2f)
 			{
-				btn_name = name;
-				Button_Reference.SendMessage("Action_" + btn_name.ToString());
+				Button_Reference.SendMessage("Action_" + name);
 			}
 			// Scale is reset whether or not the action fired.
 			_transform.localScale = Button_Default_scale;
