@@ -10,7 +10,6 @@ public class DragManagerRoom : MonoBehaviour {
 	private Vector3 screenPoint;
 	private Vector3 offset;	
 	public Vector3 scanPos;
-	Vector3 Pos;
 	Quaternion TransRotation;
 	public static bool isDrag;
 	Transform trans;
@@ -86,8 +85,7 @@ public class DragManagerRoom : MonoBehaviour {
 			float X = Mathf.Clamp(trans.localPosition.x,-0.30f,-0.04f);
 			float Y = Mathf.Clamp(trans.localPosition.y,0.63f,0.65f);
 			
-			Pos = new Vector3(X,Y,transform.localPosition.z);
-			trans.localPosition = Pos;
+			trans.localPosition = new Vector3(X,Y,transform.localPosition.z);
 		}
 		if(!isDrag)
 		{
