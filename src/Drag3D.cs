@@ -6,8 +6,6 @@ public class Drag3D : MonoBehaviour {
 	private Transform _transform;
 	private Vector3 screenPoint;
 	private Vector3 offset;
-	private Vector3 InitialPos = new Vector3();
-	private Vector3 InitialRot = new Vector3();
 	
 	public float Clamp_X_Min = 0f;
 	public float Clamp_X_Max;

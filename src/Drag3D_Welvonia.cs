@@ -9,7 +9,6 @@ public class Drag3D_Welvonia : MonoBehaviour
     private Transform _transform;      // Game Object Transform.
     private Vector3 screenPoint;
     private Vector3 offset;
-    private Vector3 InitialPos, InitialRot;
     public float Clamp_X_Min;
     public float Clamp_X_Max;
 

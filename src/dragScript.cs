@@ -7,9 +7,6 @@ public class dragScript : MonoBehaviour
     private Vector3 screenPoint;
     private Vector3 offset;
 	
-	private Vector3 InitialPos;
-	private Vector3 InitialRot;
-	
 	public float Clamp_X_Min;
 	public float Clamp_X_Max;
 	public float Clamp_Y_Min;
