@@ -32,9 +32,9 @@ public class Drag3D_Welvonia : MonoBehaviour
     void OnMouseDrag()
     {
         Vector3 curScreenPoint = new Vector3(AIS.InputX.mousePosition.x, AIS.InputX.mousePosition.y, screenPoint.z);
-        Vector3 temp = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
+        Vector3 curPosition = Camera.main.ScreenToWorldPoint(curScreenPoint) + offset;
         // Only height is clamped; x and z follow the pointer freely.
-        _transform.localPosition = new Vector3(temp.x, Mathf.Clamp(temp.y, Clamp_Y_Min, Clamp_Y_Max), temp.z);
+        _transform.localPosition = new Vector3(curPosition.x, Mathf.Clamp(curPosition.y, Clamp_Y_Min, Clamp_Y_Max), curPosition.z);
     }
 
 }
