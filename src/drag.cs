@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class drag : MonoBehaviour
 {
-    Ray r;
+    Ray ray;
     // Start is called before the first frame update
     void Start()
     {
@@ -16,13 +16,13 @@ public class drag : MonoBehaviour
     void Update()
     {
         // Ray is refreshed each frame and read later in OnMouseDrag.
-        r = Camera.main.ScreenPointToRay(AIS.InputX.mousePosition);
+        ray = Camera.main.ScreenPointToRay(AIS.InputX.mousePosition);
     }
 
 
     private void OnMouseDrag()
     {
-        transform.position = r.origin;
+        transform.position = ray.origin;
         transform.position = new Vector3(transform.position.x, transform.position.y, -6);
     }
 }
