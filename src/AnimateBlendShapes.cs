@@ -14,8 +14,7 @@ public class AnimateBlendShapes : MonoBehaviour {
     }
 
     void LateUpdate() {
-        float timeSinceStarted = Time.time;
-        float Elapsed = timeSinceStarted - timeStarted;
+        float Elapsed = Time.time - timeStarted;
 
         // With Speed 2, curve time 1 is reached after 0.5 seconds.
         float MyCurveValue = curve.Evaluate(Elapsed*Speed);
