@@ -30,9 +30,9 @@ public class input_field : MonoBehaviour
         return c;
     }
 
-    private void SubmitName(string arg0)
+    private void SubmitName(string password)
     {
         // Runs on end of editing, including when focus is lost; the password is logged masked.
-        Debug.Log(new string(mainInputField.asteriskChar, arg0.Length));
+        Debug.Log(new string(mainInputField.asteriskChar, password.Length));
     }
 }
